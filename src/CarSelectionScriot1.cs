@@ -40,7 +40,7 @@ public class CarSelectionScriot1 : MonoBehaviour
         // "cars" holds the index of the car on display; it is reset to 0 here to match car_slct.
         PlayerPrefs.SetInt("cars", 0);
 
-        PlayerPrefs.SetInt("car0", 1);
+        PlayerPrefs.SetInt("cars0", 1);
 
 
 

@@ -27,4 +27,13 @@ public class ColorPickerScript : MonoBehaviour {
 
         rend.material = color_mat[GameConstant.color_int];
     }
+
+    /// <summary>
+    /// Called by a colour swatch with its index in color_mat.
+    /// </summary>
+    public void color_swatch(int clr_int)
+    {
+        GameConstant.color_int = clr_int;
+        color_buttton();
+    }
 }
