@@ -118,7 +118,7 @@ public static class Host
         menu.PlayButton = Make("PlayButton");
         menu.cash_panel = Make("cash_panel");
         menu.scoretext = With<Text>("scoretext");
-        menu.lock_txt = With<Text>("lock_txt");
+        menu.lock_txt = Make("lock_txt", parent: menu.buyDialuge).AddComponent<Text>();
         menu.loading = Make("loading", false);
         menu.costofcars = new[] { "0", "300", "600", "900" };
         With<Button>("left");

@@ -24,7 +24,6 @@ namespace UnityEngine
 
     public static class AudioListener { public static float volume = 1; }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
 
     public struct Vector3
