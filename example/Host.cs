@@ -2,6 +2,7 @@
 // registers the scenes it can build with the engine stand-in, then reads commands, one a line, and
 // runs one frame after each (see the README).
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -38,7 +39,7 @@ public static class Host
                 case "click": Named(word[1]).SendMessage(word[2], word.Length > 3 ? int.Parse(word[3]) : null); break;
                 case "enter": Tagged("car_tag").SendMessage("OnTriggerEnter", Tagged(word[1]).GetComponent<Collider>()); break;
                 case "hit": Tagged("car_tag").SendMessage("OnCollisionEnter", new Collision { gameObject = Tagged(word[1]) }); break;
-                case "wait": frames = (int)Math.Round(float.Parse(word[1]) / Engine.step); break;
+                case "wait": frames = (int)Math.Round(float.Parse(word[1], CultureInfo.InvariantCulture) / Engine.step); break;
                 case "show": Show(); break;
                 default: Console.WriteLine("Unknown command: " + word[0]); break;
             }
