@@ -44,9 +44,9 @@ public class CarSelectionScriot1 : MonoBehaviour
 
 
 
-        int scoree = PlayerPrefs.GetInt("CheckPoint");
+        int score = PlayerPrefs.GetInt("CheckPoint");
 
-        scoretext.text = "" + scoree;
+        scoretext.text = "" + score;
         checkUnlocked();
         cash_panel.SetActive(false);
 
@@ -180,12 +180,12 @@ public class CarSelectionScriot1 : MonoBehaviour
     }
     public void buyCar()
     {
-        int scoree = PlayerPrefs.GetInt("CheckPoint");
+        int score = PlayerPrefs.GetInt("CheckPoint");
         int carCost = int.Parse(costofcars[GameConstant.car_slct]);
 
         // With too few coins, the cash panel opens and navigation stays locked until cross_buton
         // re-enables it.
-        if (scoree < carCost)
+        if (score < carCost)
         {
             car_panel.SetActive(false);
             cash_panel.SetActive(true);
@@ -195,13 +195,13 @@ public class CarSelectionScriot1 : MonoBehaviour
             GameObject.Find("back").GetComponent<Button>().interactable = false;
         }
         // For example, 500 coins and a cost of 300 leave 200 saved, and the car is marked owned.
-        if (scoree >= carCost)
+        if (score >= carCost)
         {
-            scoree = scoree - carCost;
-            PlayerPrefs.SetInt("CheckPoint", scoree);
+            score = score - carCost;
+            PlayerPrefs.SetInt("CheckPoint", score);
             PlayerPrefs.SetInt("cars" + GameConstant.car_slct, 1);
             
-            scoretext.text = "" + scoree;
+            scoretext.text = "" + score;
             checkUnlocked();
         }
     }

@@ -18,7 +18,7 @@ public class UiManager : MonoBehaviour
     public void complete_panel()
     {
         levelcomplete_panel.SetActive(true);
-        int scoree = PlayerPrefs.GetInt("CheckPoint");
-        PlayerPrefs.SetInt("CheckPoint", scoree + GameConstant.total_cash[GameConstant.level_slct - 1]);
+        int score = PlayerPrefs.GetInt("CheckPoint");
+        PlayerPrefs.SetInt("CheckPoint", score + GameConstant.total_cash[GameConstant.level_slct - 1]);
     }
 }
