@@ -47,7 +47,7 @@ public class RewardedVideoHelper : MonoBehaviour
          /// This is static, so the last requested reason applies to whichever instance's rewardUser
          /// runs next.
          /// </summary>
-         public static int reason=1;
+         public static int reason=(int)RewardedVideoForReason.rewardCoins;
          static int rewardedVideoAd;
 
             
